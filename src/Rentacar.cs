@@ -66,7 +66,7 @@ namespace RentacarCS
             t1.Icon = BlipIcon.Building_Showroom;
             t1.Name = "Rent-a-Car";
             t1.ShowOnlyWhenNear = true;
-            t1.Display = 4;
+            t1.Display = ((BlipDisplay)(4));
             Wait(1000);
             while (!Exists(shopper2))
             {
@@ -79,7 +79,7 @@ namespace RentacarCS
             t2.Icon = BlipIcon.Building_Showroom;
             t2.Name = "Rent-a-Car";
             t2.ShowOnlyWhenNear = true;
-            t2.Display = 4;
+            t2.Display = ((BlipDisplay)(4));
             Wait(1000);
             while (!Exists(shopper3))
             {
@@ -92,7 +92,7 @@ namespace RentacarCS
             t3.Icon = BlipIcon.Building_Showroom;
             t3.Name = "Rent-a-Car";
             t3.ShowOnlyWhenNear = true;
-            t3.Display = 4;
+            t3.Display = ((BlipDisplay)(4));
 
             Interval = 2000;
             Tick += new EventHandler(Rentacar_Tick);
