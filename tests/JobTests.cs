@@ -108,7 +108,7 @@ namespace RentacarCS.Tests
         [Fact]
         public void PagesOfTwentyCarsWrapRound()
         {
-            using (Session s = Enter(Session.Ini(21)))
+            using (Session s = Enter(Session.Ini(40)))
             {
                 s.Do("key NumPad6");
                 s.Until(@"^text ""Car 21"" .*Aqua", "draw");

@@ -44,7 +44,7 @@ namespace RentacarCS
 					CarName = Rentacar.CarNameSHOP1;
 					CarPrice = Rentacar.CarPriceinSHOP1;
 					NumberofCars = Rentacar.NumberofCarsinSHOP1;
-					pages2 = AvailableCars.Length/20;
+					pages2 = (AvailableCars.Length-1)/20;
 					Lastpage=AvailableCars.Length-(20*pages2)-1;
 					SpawnCarPos1 = shoppos1;
 					SpawnCarPos2 = returnto1;
@@ -58,7 +58,7 @@ namespace RentacarCS
 					CarName = Rentacar.CarNameSHOP2;
 					CarPrice = Rentacar.CarPriceinSHOP2;
 					NumberofCars = Rentacar.NumberofCarsinSHOP2;
-					pages2 = AvailableCars.Length/20;
+					pages2 = (AvailableCars.Length-1)/20;
 					Lastpage=AvailableCars.Length-(20*pages2)-1;
 					SpawnCarPos1 = shoppos2;
 					SpawnCarPos2 = returnto2;
@@ -72,7 +72,7 @@ namespace RentacarCS
 					CarName = Rentacar.CarNameSHOP3;
 					CarPrice = Rentacar.CarPriceinSHOP3;
 					NumberofCars = Rentacar.NumberofCarsinSHOP3;
-					pages2 = AvailableCars.Length/20;
+					pages2 = (AvailableCars.Length-1)/20;
 					Lastpage=AvailableCars.Length-(20*pages2)-1;
 					SpawnCarPos1 = shoppos3;
 					SpawnCarPos2 = returnto3;
