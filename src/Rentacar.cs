@@ -168,7 +168,7 @@ namespace RentacarCS
                                 cam.LookAt(new Vector3(2622.74F, 416.587F, 79.3511F));
                                 cam.FOV = 60;
 
-                                if (NoCarLoad == false)
+                                if (NoCarLoad == false && new Model(AvailableCarsinSHOP1[0]).isVehicle)
                                 {
                                     while (!Exists(KeyCheck.ShowVehicle))
                                     {
@@ -192,7 +192,7 @@ namespace RentacarCS
                                 cam.FOV = 50;
                                 KeyCheck.ShowVehicle = null;
 
-                                if (NoCarLoad == false)
+                                if (NoCarLoad == false && new Model(AvailableCarsinSHOP2[0]).isVehicle)
                                 {
                                     while (!Exists(KeyCheck.ShowVehicle))
                                     {
@@ -215,7 +215,7 @@ namespace RentacarCS
                                 cam.FOV = 50;
                                 KeyCheck.ShowVehicle = null;
 
-                                if (NoCarLoad == false)
+                                if (NoCarLoad == false && new Model(AvailableCarsinSHOP3[0]).isVehicle)
                                 {
                                     while (!Exists(KeyCheck.ShowVehicle))
                                     {

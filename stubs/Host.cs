@@ -52,12 +52,15 @@ namespace GTA
             lock (scripts) foreach (Script script in scripts) script.Draw(new Graphics());
         }
 
-        // The player walks to a place, out of any vehicle.
+        // The player walks to a place, out of any vehicle; the game clears the vehicles no longer needed 200 m behind.
         public static void Walk(Vector3 to)
         {
             if (!Free()) return;
             Player.Character.vehicle = null;
             Player.Character.Position = to;
+            lock (World.Vehicles)
+                foreach (Vehicle vehicle in World.Vehicles.ToArray())
+                    if (!vehicle.isRequiredForMission && vehicle.Position.DistanceTo2D(to) > 200) vehicle.Delete();
         }
 
         // The player gets into the nearest vehicle and drives it to a place.

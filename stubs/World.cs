@@ -39,6 +39,9 @@ namespace GTA
 
         public static implicit operator Model(string name) { return new Model(name); }
 
+        // The game's peds are its M_ and F_ models; any other name is taken for a vehicle.
+        public bool isVehicle { get { return !name.StartsWith("M_") && !name.StartsWith("F_"); } }
+
         public override string ToString() { return name; }
     }
 
@@ -79,6 +82,7 @@ namespace GTA
         public int Health { get; set; }
         public int EngineHealth { get; set; }
         public bool isDriveable { get { return Health > 0 && EngineHealth > 0; } }
+        public bool isRequiredForMission { get; set; }
 
         public void PlaceOnGroundProperly()
         {
@@ -86,6 +90,7 @@ namespace GTA
 
         public void NoLongerNeeded()
         {
+            isRequiredForMission = false;
         }
 
         public void Delete()
@@ -171,7 +176,8 @@ namespace GTA
 
         public static Vehicle CreateVehicle(Model model, Vector3 position)
         {
-            Vehicle vehicle = new Vehicle { model = model, Position = position, Health = 1000, EngineHealth = 1000 };
+            if (!model.isVehicle) return null;
+            Vehicle vehicle = new Vehicle { model = model, Position = position, Health = 1000, EngineHealth = 1000, isRequiredForMission = true };
             lock (Vehicles) Vehicles.Add(vehicle);
             return vehicle;
         }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Threading;
 using Xunit;
 
@@ -10,6 +11,7 @@ namespace RentacarCS.Tests
         const string Shop3 = "-1368.01 25.7234 6.30551";
         const string ShowShop1 = "2622.74 416.587 79.3511";
         const string ReturnTo1 = "2306.76 577.508 5.83137";
+        const string NearReturnTo1 = "2310.26 577.508 5.83137";
         const string Away = "2250 600 5";
 
         // Walks into a shop and waits for its menu.
@@ -31,6 +33,8 @@ namespace RentacarCS.Tests
             s.Until("^Thank you!$");
             s.Do("goto 2310 570 5");
             s.Status(w => w.Contains("blip Return here at " + ReturnTo1 + ", display 2"));
+            s.Do("drive " + NearReturnTo1); // 3.5 m off: still on the parking area
+            Thread.Sleep(3000); // the rental looks at the car every second
             s.Do("drive " + Away);
             s.Do("goto " + Shop1);
             s.Until("^Please return the car to parking area.$");
@@ -121,6 +125,22 @@ namespace RentacarCS.Tests
         }
 
         [Fact]
+        public void ACarThatCannotBeMadeIsNotShown()
+        {
+            string ini = Session.Ini(3);
+            File.WriteAllText(ini, File.ReadAllText(ini).Replace("CAR1=MODEL1", "CAR1=F_Y_BUSINESS_01"));
+            using (Session s = Enter(ini))
+            {
+                s.Do("key NumPad2");
+                s.Status(w => w.Contains("vehicle MODEL2 at " + ShowShop1));
+                s.Do("key NumPad8");
+                s.Status(w => !w.Contains("vehicle"));
+                s.Do("key NumPad2");
+                s.Status(w => w.Contains("vehicle MODEL2 at " + ShowShop1));
+            }
+        }
+
+        [Fact]
         public void NoCarLoadShowsACarOnlyOnNumPad5()
         {
             using (Session s = Enter(Session.Ini(3, "NOCARLOAD=true")))
@@ -188,6 +208,8 @@ namespace RentacarCS.Tests
         {
             using (Session s = RentAndDriveOff(1000))
             {
+                s.Do("goto 2600 600 5"); // 350 m off: the game clears the cars that no script needs
+                s.Do("goto " + Away);
                 s.Do("drive " + ReturnTo1);
                 s.Until("^Thank you!$");
                 s.Do("goto " + Away);

@@ -128,13 +128,16 @@ namespace RentacarCS
 							ShowVehicle.Delete();
 					}
 					
-					while(!this.Exists(ShowVehicle))
+					while(!this.Exists(ShowVehicle) && new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]).isVehicle)
 					{
 						ShowVehicle = World.CreateVehicle(new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]),SpawnCarPos1);
 					}
 					
+					if(this.Exists(ShowVehicle))
+					{
 					ShowVehicle.Heading = heading;
 					ShowVehicle.PlaceOnGroundProperly();
+					}
 					Game.FadeScreenIn(500);
 
 				}
@@ -166,12 +169,15 @@ namespace RentacarCS
 									ShowVehicle.Delete();
 							}
 			
-							while(!this.Exists(ShowVehicle))
+							while(!this.Exists(ShowVehicle) && new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]).isVehicle)
 							{
 								ShowVehicle = World.CreateVehicle(new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]),SpawnCarPos1);
 							}
+							if(this.Exists(ShowVehicle))
+							{
 							ShowVehicle.Heading = heading;
 							ShowVehicle.PlaceOnGroundProperly();
+							}
 							Game.FadeScreenIn(500);
 					   }
 
@@ -204,14 +210,17 @@ namespace RentacarCS
 									ShowVehicle.Delete();
 							}
 					
-							while(!this.Exists(ShowVehicle))
+							while(!this.Exists(ShowVehicle) && new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]).isVehicle)
 							{
 								ShowVehicle = World.CreateVehicle(new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]),SpawnCarPos1);
 							}
 					
+							if(this.Exists(ShowVehicle))
+							{
 							ShowVehicle.Heading = heading;
 							ShowVehicle.PlaceOnGroundProperly();
 							ShowVehicle.NoLongerNeeded();
+							}
 							Game.FadeScreenIn(500);
 					   }
 				}
@@ -236,13 +245,16 @@ namespace RentacarCS
 									ShowVehicle.Delete();
 							}
 				
-							while(!this.Exists(ShowVehicle))
+							while(!this.Exists(ShowVehicle) && new Model(AvailableCars[Menus.selectedmenu + (Menus.pages * 20)]).isVehicle)
 							{
 							ShowVehicle = World.CreateVehicle(new Model(AvailableCars[Menus.selectedmenu + (Menus.pages * 20)]),SpawnCarPos1);
 							}
+							if(this.Exists(ShowVehicle))
+							{
 							ShowVehicle.Heading = heading;
 					ShowVehicle.PlaceOnGroundProperly();
 							ShowVehicle.NoLongerNeeded();
+							}
 					Game.FadeScreenIn(500);
 						}
 					}
@@ -267,13 +279,16 @@ namespace RentacarCS
 									ShowVehicle.Delete();
 							}
 			
-							while(!this.Exists(ShowVehicle))
+							while(!this.Exists(ShowVehicle) && new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]).isVehicle)
 							{
 								ShowVehicle = World.CreateVehicle(new Model(AvailableCars[(Menus.selectedmenu + (Menus.pages * 20))]),SpawnCarPos1);
 							}
+							if(this.Exists(ShowVehicle))
+							{
 							ShowVehicle.Heading = heading;
 					ShowVehicle.PlaceOnGroundProperly();
 							ShowVehicle.NoLongerNeeded();
+							}
 					Game.FadeScreenIn(500);
 						
 					}
@@ -295,6 +310,7 @@ namespace RentacarCS
 								ShowVehicle.Position = SpawnCarPos2;
 								ShowVehicle.Heading=where;
 					ShowVehicle.PlaceOnGroundProperly();
+								ShowVehicle.isRequiredForMission=true;
 								Blip vb1 = GTA.Blip.AddBlip(returnto1);
                           		vb1.Display = ((BlipDisplay)(0));
                            		vb1.Color = ((BlipColor)(4));
@@ -339,7 +355,7 @@ namespace RentacarCS
 						        vb1.Display = ((BlipDisplay)(2));
                                 vb2.Display = ((BlipDisplay)(2));
 								vb3.Display = ((BlipDisplay)(2));
-								while(ShowVehicle.Position.DistanceTo2D(returnto1) < 3 || ShowVehicle.Position.DistanceTo2D(returnto2) < 3  || ShowVehicle.Position.DistanceTo2D(returnto3) < 3)
+								while(ShowVehicle.Position.DistanceTo2D(returnto1) < 4 || ShowVehicle.Position.DistanceTo2D(returnto2) < 4  || ShowVehicle.Position.DistanceTo2D(returnto3) < 4)
 								{
                                   this.Wait(1000);
 								}
