@@ -16,10 +16,10 @@ namespace RentacarCS
     		this.Wait(11000);
     		this.Interval = 2000;
 
-			this.KeyDown += new GTA.KeyEventHandler(this.BasicKeyExample_KeyDown);
+			this.KeyDown += new GTA.KeyEventHandler(this.KeyCheck_KeyDown);
 		}
 		
-		private void BasicKeyExample_KeyDown(object sender, GTA.KeyEventArgs e)
+		private void KeyCheck_KeyDown(object sender, GTA.KeyEventArgs e)
 		{
 				Vector3 shoppos1 = new Vector3(2622.74f, 416.587f, 79.3511f);
 				Vector3 shoppos2 = new Vector3(-166.183f, 1079.44f, 6.62915f);
@@ -32,24 +32,22 @@ namespace RentacarCS
 				string[] AvailableCars = null;
 				string[] CarName = null;
 				int[] CarPrice = null;
-				int NumberofCars = 0;
-				int pages2 = 0;
 				int Lastpage = 0;
+				int Lastmenu = 0;
 				float heading=0;
-				float where=0;
+				float returnheading=0;
 
 				if(Rentacar.shopnumber == 1)
 				{
 					AvailableCars = Rentacar.AvailableCarsinSHOP1;
 					CarName = Rentacar.CarNameSHOP1;
 					CarPrice = Rentacar.CarPriceinSHOP1;
-					NumberofCars = Rentacar.NumberofCarsinSHOP1;
-					pages2 = (AvailableCars.Length-1)/20;
-					Lastpage=AvailableCars.Length-(20*pages2)-1;
+					Lastpage = (AvailableCars.Length-1)/20;
+					Lastmenu=AvailableCars.Length-(20*Lastpage)-1;
 					SpawnCarPos1 = shoppos1;
 					SpawnCarPos2 = returnto1;
 					heading=315;
-					where=125;
+					returnheading=125;
 
 				}
 				else if(Rentacar.shopnumber == 2)
@@ -57,13 +55,12 @@ namespace RentacarCS
 					AvailableCars = Rentacar.AvailableCarsinSHOP2;
 					CarName = Rentacar.CarNameSHOP2;
 					CarPrice = Rentacar.CarPriceinSHOP2;
-					NumberofCars = Rentacar.NumberofCarsinSHOP2;
-					pages2 = (AvailableCars.Length-1)/20;
-					Lastpage=AvailableCars.Length-(20*pages2)-1;
+					Lastpage = (AvailableCars.Length-1)/20;
+					Lastmenu=AvailableCars.Length-(20*Lastpage)-1;
 					SpawnCarPos1 = shoppos2;
 					SpawnCarPos2 = returnto2;
 					heading=305;
-					where=270;
+					returnheading=270;
 
 				}
 				else if(Rentacar.shopnumber == 3)
@@ -71,13 +68,12 @@ namespace RentacarCS
 					AvailableCars = Rentacar.AvailableCarsinSHOP3;
 					CarName = Rentacar.CarNameSHOP3;
 					CarPrice = Rentacar.CarPriceinSHOP3;
-					NumberofCars = Rentacar.NumberofCarsinSHOP3;
-					pages2 = (AvailableCars.Length-1)/20;
-					Lastpage=AvailableCars.Length-(20*pages2)-1;
+					Lastpage = (AvailableCars.Length-1)/20;
+					Lastmenu=AvailableCars.Length-(20*Lastpage)-1;
 					SpawnCarPos1 = shoppos3;
 					SpawnCarPos2 = returnto3;
 					heading=45;
-					where=330;
+					returnheading=330;
 
 				}
 
@@ -150,9 +146,9 @@ namespace RentacarCS
 					   }
 					   else
 					   {
-						   if(Menus.pages==pages2)
+						   if(Menus.pages==Lastpage)
 						   {
-							   Menus.selectedmenu=Lastpage;
+							   Menus.selectedmenu=Lastmenu;
 						   }
 						   else
 						   {
@@ -185,7 +181,7 @@ namespace RentacarCS
 				if(e.Key==Keys.NumPad2)
 				{
 					Rentacar.firstmessage=false;
-					if(Menus.pages==pages2 && Menus.selectedmenu == Lastpage)
+					if(Menus.pages==Lastpage && Menus.selectedmenu == Lastmenu)
 					{
 						Menus.selectedmenu=0;
 					}
@@ -230,7 +226,7 @@ namespace RentacarCS
 						Menus.selectedmenu=0;
 						if(Menus.pages==0)
 						{
-							Menus.pages=pages2;
+							Menus.pages=Lastpage;
 						}
 						else
 						{
@@ -262,7 +258,7 @@ namespace RentacarCS
 					{
 						Rentacar.firstmessage=false;
 						Menus.selectedmenu=0;
-						if(Menus.pages==pages2)
+						if(Menus.pages==Lastpage)
 					  {
 						Menus.pages=0;
 					  }
@@ -308,24 +304,24 @@ namespace RentacarCS
 								this.Wait(1000);
 								Rentacar.cam.Deactivate();
 								ShowVehicle.Position = SpawnCarPos2;
-								ShowVehicle.Heading=where;
+								ShowVehicle.Heading=returnheading;
 					ShowVehicle.PlaceOnGroundProperly();
 								ShowVehicle.isRequiredForMission=true;
-								Blip vb1 = GTA.Blip.AddBlip(returnto1);
-                          		vb1.Display = ((BlipDisplay)(0));
-                           		vb1.Color = ((BlipColor)(4));
-                           		vb1.Name = "Return here";
-                           		vb1.ShowOnlyWhenNear = true;
-								Blip vb2 = GTA.Blip.AddBlip(returnto2);
-                          		vb2.Display = ((BlipDisplay)(0));
-                           		vb2.Color = ((BlipColor)(4));
-                           		vb2.Name = "Return here";
-                           		vb2.ShowOnlyWhenNear = true;
-								Blip vb3 = GTA.Blip.AddBlip(returnto3);
-                          		vb3.Display = ((BlipDisplay)(0));
-                           		vb3.Color = ((BlipColor)(4));
-                           		vb3.Name = "Return here";
-                           		vb3.ShowOnlyWhenNear = true;
+								Blip returnblip1 = GTA.Blip.AddBlip(returnto1);
+                          		returnblip1.Display = ((BlipDisplay)(0));
+                           		returnblip1.Color = ((BlipColor)(4));
+                           		returnblip1.Name = "Return here";
+                           		returnblip1.ShowOnlyWhenNear = true;
+								Blip returnblip2 = GTA.Blip.AddBlip(returnto2);
+                          		returnblip2.Display = ((BlipDisplay)(0));
+                           		returnblip2.Color = ((BlipColor)(4));
+                           		returnblip2.Name = "Return here";
+                           		returnblip2.ShowOnlyWhenNear = true;
+								Blip returnblip3 = GTA.Blip.AddBlip(returnto3);
+                          		returnblip3.Display = ((BlipDisplay)(0));
+                           		returnblip3.Color = ((BlipColor)(4));
+                           		returnblip3.Name = "Return here";
+                           		returnblip3.ShowOnlyWhenNear = true;
 								Rentacar.Displaymenues=false;
 								this.Player.CanControlCharacter=true;
 								this.Player.Character.FreezePosition=false;
@@ -352,9 +348,9 @@ namespace RentacarCS
                                   this.Wait(300);
                                   vb.Display = ((BlipDisplay)(4));
                                  }
-						        vb1.Display = ((BlipDisplay)(2));
-                                vb2.Display = ((BlipDisplay)(2));
-								vb3.Display = ((BlipDisplay)(2));
+						        returnblip1.Display = ((BlipDisplay)(2));
+                                returnblip2.Display = ((BlipDisplay)(2));
+								returnblip3.Display = ((BlipDisplay)(2));
 								while(ShowVehicle.Position.DistanceTo2D(returnto1) < 4 || ShowVehicle.Position.DistanceTo2D(returnto2) < 4  || ShowVehicle.Position.DistanceTo2D(returnto3) < 4)
 								{
                                   this.Wait(1000);
@@ -371,9 +367,9 @@ namespace RentacarCS
                                       Game.DisplayText("Thank you!",2000);
 									  Rentacar.IamRenting=false;
 									 Rentacar.carexists=false;
-									 vb1.Display = ((BlipDisplay)(0));
-									 vb2.Display = ((BlipDisplay)(0));
-									 vb3.Display = ((BlipDisplay)(0));
+									 returnblip1.Display = ((BlipDisplay)(0));
+									 returnblip2.Display = ((BlipDisplay)(0));
+									 returnblip3.Display = ((BlipDisplay)(0));
 									 while(this.Player.Character.Position.DistanceTo2D(returnto1) < 15 || this.Player.Character.Position.DistanceTo2D(returnto2) < 15 || this.Player.Character.Position.DistanceTo2D(returnto3) < 15)
                                  {
                                   this.Wait(1000);
@@ -408,9 +404,9 @@ namespace RentacarCS
 									Game.DisplayText("Car has broken.You have to pay for reparation.",10000);
 									Rentacar.IamRenting=false;
 									 Rentacar.carexists=false;
-									 vb1.Display = ((BlipDisplay)(0));
-									 vb2.Display = ((BlipDisplay)(0));
-									 vb3.Display = ((BlipDisplay)(0));
+									 returnblip1.Display = ((BlipDisplay)(0));
+									 returnblip2.Display = ((BlipDisplay)(0));
+									 returnblip3.Display = ((BlipDisplay)(0));
 									vb.Delete();
 								ShowVehicle.NoLongerNeeded();
 								ShowVehicle=null;
