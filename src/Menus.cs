@@ -29,7 +29,7 @@ namespace RentacarCS
                 CarName = Rentacar.CarNameSHOP1;
                 CarPrice = Rentacar.CarPriceinSHOP1;
                 numbers = Rentacar.NumberofCarsinSHOP1;
-                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorG);
+                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorSHOP1);
             }
             else if (Rentacar.shopnumber == 2)
             {
@@ -37,7 +37,7 @@ namespace RentacarCS
                 CarName = Rentacar.CarNameSHOP2;
                 CarPrice = Rentacar.CarPriceinSHOP2;
                 numbers = Rentacar.NumberofCarsinSHOP2;
-                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorE);
+                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorSHOP2);
             }
             else if (Rentacar.shopnumber == 3)
             {
@@ -45,7 +45,7 @@ namespace RentacarCS
                 CarName = Rentacar.CarNameSHOP3;
                 CarPrice = Rentacar.CarPriceinSHOP3;
                 numbers = Rentacar.NumberofCarsinSHOP3;
-                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorW);
+                MenuColor = Color.FromArgb(Rentacar.MenuTransparency, Rentacar.MenuColorSHOP3);
             }
             if (Rentacar.Displaymenues)
             {

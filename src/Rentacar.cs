@@ -23,9 +23,9 @@ namespace RentacarCS
             int i = 0;
             NoCarLoad = Settings.GetValueBool("NOCARLOAD", "CONFIG", false);
             MenuTransparency = Settings.GetValueInteger("MENU_TRANSPARENCY", "CONFIG", 75);
-            MenuColorG = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP1", "CONFIG", "DarkRed"));
-            MenuColorE = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP2", "CONFIG", "MidnightBlue"));
-            MenuColorW = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP3", "CONFIG", "DarkGreen"));
+            MenuColorSHOP1 = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP1", "CONFIG", "DarkRed"));
+            MenuColorSHOP2 = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP2", "CONFIG", "MidnightBlue"));
+            MenuColorSHOP3 = Color.FromName(Settings.GetValueString("MENUCOLOR_SHOP3", "CONFIG", "DarkGreen"));
 
             NumberofCarsinSHOP1 = Settings.GetValueInteger("CARCOUNT","SHOP1",13);
             AvailableCarsinSHOP1 = new string[NumberofCarsinSHOP1];
@@ -106,8 +106,8 @@ namespace RentacarCS
         public static bool carexists = false;
         public static int shopnumber = 1;
         public static Vector3 shop1 = new Vector3(2318.66F, 561.527F, 4.81306F);
-        public static Vector3 shop2 = new Vector3((float)85.9156, (float)972.438, (float)12.6572);
-        public static Vector3 shop3 = new Vector3((float)-1368.01, (float)25.7234, (float)6.30551);
+        public static Vector3 shop2 = new Vector3(85.9156F, 972.438F, 12.6572F);
+        public static Vector3 shop3 = new Vector3(-1368.01F, 25.7234F, 6.30551F);
         public static Camera cam = new Camera();
         public static string[] AvailableCarsinSHOP1 = null;
         public static string[] CarNameSHOP1 = null;
@@ -130,9 +130,9 @@ namespace RentacarCS
         public static int[] CarPriceinSHOP5 = null;
         public static int NumberofCarsinSHOP5 = 9;
         public static bool NoCarLoad = false;
-        public static Color MenuColorG = new Color();
-        public static Color MenuColorE = new Color();
-        public static Color MenuColorW = new Color();
+        public static Color MenuColorSHOP1 = new Color();
+        public static Color MenuColorSHOP2 = new Color();
+        public static Color MenuColorSHOP3 = new Color();
         public static int MenuTransparency = 50;
         public void Rentacar_Tick(object sender, EventArgs e)
         {
