@@ -62,11 +62,11 @@ namespace RentacarCS
             shopper1.FreezePosition = true;
             shopper1.MakeProofTo(true, true, true, true, true);
             shopper1.Heading = 110;
-            Blip t1 = shopper1.AttachBlip();
-            t1.Icon = BlipIcon.Building_Showroom;
-            t1.Name = "Rent-a-Car";
-            t1.ShowOnlyWhenNear = true;
-            t1.Display = ((BlipDisplay)(4));
+            Blip shopperblip1 = shopper1.AttachBlip();
+            shopperblip1.Icon = BlipIcon.Building_Showroom;
+            shopperblip1.Name = "Rent-a-Car";
+            shopperblip1.ShowOnlyWhenNear = true;
+            shopperblip1.Display = ((BlipDisplay)(4));
             Wait(1000);
             while (!Exists(shopper2))
             {
@@ -75,11 +75,11 @@ namespace RentacarCS
             shopper2.FreezePosition = true;
             shopper2.MakeProofTo(true, true, true, true, true);
             shopper2.Heading = 90;
-            Blip t2 = shopper2.AttachBlip();
-            t2.Icon = BlipIcon.Building_Showroom;
-            t2.Name = "Rent-a-Car";
-            t2.ShowOnlyWhenNear = true;
-            t2.Display = ((BlipDisplay)(4));
+            Blip shopperblip2 = shopper2.AttachBlip();
+            shopperblip2.Icon = BlipIcon.Building_Showroom;
+            shopperblip2.Name = "Rent-a-Car";
+            shopperblip2.ShowOnlyWhenNear = true;
+            shopperblip2.Display = ((BlipDisplay)(4));
             Wait(1000);
             while (!Exists(shopper3))
             {
@@ -88,11 +88,11 @@ namespace RentacarCS
             shopper3.FreezePosition = true;
             shopper3.MakeProofTo(true, true, true, true, true);
             shopper3.Heading = 70;
-            Blip t3 = shopper3.AttachBlip();
-            t3.Icon = BlipIcon.Building_Showroom;
-            t3.Name = "Rent-a-Car";
-            t3.ShowOnlyWhenNear = true;
-            t3.Display = ((BlipDisplay)(4));
+            Blip shopperblip3 = shopper3.AttachBlip();
+            shopperblip3.Icon = BlipIcon.Building_Showroom;
+            shopperblip3.Name = "Rent-a-Car";
+            shopperblip3.ShowOnlyWhenNear = true;
+            shopperblip3.Display = ((BlipDisplay)(4));
 
             Interval = 2000;
             Tick += new EventHandler(Rentacar_Tick);
