@@ -5,7 +5,7 @@ using Xunit;
 namespace RentacarCS.Tests
 {
     // Each test starts the mod in the example host with a settings file of its own and plays the player's part.
-    public class JobTests
+    public class RentacarTests
     {
         const string Shop1 = "2318.66 561.527 4.81306";
         const string Shop3 = "-1368.01 25.7234 6.30551";
@@ -41,7 +41,7 @@ namespace RentacarCS.Tests
             return s;
         }
 
-        // 1. The shops open
+        // The shops open
         [Fact]
         public void ShopsOpenWithTheSettingsFile()
         {
@@ -57,7 +57,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 2. Walking into a shop
+        // Walking into a shop
         [Fact]
         public void WalkingIntoAShopShowsTheFirstCarAndHoldsThePlayer()
         {
@@ -68,7 +68,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 3. The car menu
+        // The car menu
         [Fact]
         public void MenuListsEachCarWithItsPriceTheSelectedInAqua()
         {
@@ -85,7 +85,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 4. Browsing
+        // Browsing
         [Fact]
         public void NumPad2ShowsTheNextCar()
         {
@@ -156,7 +156,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 5. Leaving the shop
+        // Leaving the shop
         [Fact]
         public void NumPad0LeavesTheShopAndWalkingBackGreetsAgain()
         {
@@ -175,7 +175,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 6. Renting
+        // Renting
         [Fact]
         public void RentingTakesThePriceAndParksTheCar()
         {
@@ -202,7 +202,7 @@ namespace RentacarCS.Tests
             }
         }
 
-        // 7. Returning
+        // Returning
         [Fact]
         public void CarBroughtToTheReturnPointEndsTheRental()
         {
